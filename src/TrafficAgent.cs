@@ -94,7 +94,7 @@ namespace VELVADOR
 
         private void ChangeDestNode()
         {
-            // No bound check; GetNodePos throws once the index passes the last node.
+            // No bound check; past the last node GetNodePos gives the last node, where the car waits.
             currentNodeID++;
         }
 
@@ -122,7 +122,7 @@ namespace VELVADOR
 
         public void SetCurrentNode(int id)
         {
-            // Starts one node past the spawn index, so index i on the path must have a node i + 1.
+            // Starts one node past the spawn index; past the last node the car heads for the last one.
             currentNodeID = id + 1;
         }
 

@@ -65,6 +65,7 @@ namespace VELVADOR
             if (!GetStaticWaypoints)
             {
                 GetSpawnPositions();
+                DelayedStart();
             }
             else
             {
@@ -86,8 +87,7 @@ namespace VELVADOR
 
         private void Update()
         {
-            // isEnabled is set only after CreateSpawnPoints finishes, so with generated paths
-            // nothing spawns.
+            // isEnabled is set once CreateSpawnPoints finishes or the generated paths are built.
             if (!isEnabled)
                 return;
 

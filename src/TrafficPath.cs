@@ -13,8 +13,8 @@ namespace VELVADOR
 
         public Vector3 GetNodePos(int id)
         {
-            // Throws for an id outside Nodes.
-            return Nodes[id].position;
+            // An id past the last node gives the last node.
+            return Nodes[Mathf.Min(id, Nodes.Length - 1)].position;
         }
 
         public void SetNodes(Transform[] nodes)
