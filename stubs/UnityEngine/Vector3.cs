@@ -31,7 +31,11 @@ namespace UnityEngine
 
         public Vector3 normalized
         {
-            get { return magnitude > 1E-05f ? this * (1 / magnitude) : new Vector3(); }
+            get
+            {
+                var length = magnitude;
+                return length > 1E-05f ? this * (1 / length) : new Vector3();
+            }
         }
 
         public static float Distance(Vector3 a, Vector3 b)
