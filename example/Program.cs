@@ -83,14 +83,12 @@ namespace VELVADOR
                 EngineLoop.Step(FrameTime);
                 if (frame % 25 == 0)
                 {
-                    var cars = manager.objectPool.GetComponentsInChildren<TrafficAgent>()
-                        .Where(a => a.gameObject.activeSelf).Select(a => a.transform.position.ToString());
+                    var cars = TrafficScene.ActiveCars(manager).Select(a => a.transform.position.ToString());
                     Console.WriteLine("Target at " + manager.Target.position + ", cars on the road: " +
                                       string.Join(" ", cars));
                 }
             }
-            var pooled = manager.objectPool.GetComponentsInChildren<TrafficAgent>().Count(a => !a.gameObject.activeSelf);
-            Console.WriteLine("Cars back in the pool: " + pooled);
+            Console.WriteLine("Cars not back in the pool once the target has moved on: " + TrafficScene.ActiveCars(manager).Length);
         }
     }
 }

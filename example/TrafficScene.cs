@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 namespace VELVADOR
@@ -41,6 +42,14 @@ namespace VELVADOR
                 }
             };
             return manager;
+        }
+
+        /// <summary>
+        /// The pool's cars out on the road, that is active.
+        /// </summary>
+        public static TrafficAgent[] ActiveCars(TrafficManager manager)
+        {
+            return manager.objectPool.GetComponentsInChildren<TrafficAgent>().Where(a => a.gameObject.activeSelf).ToArray();
         }
     }
 }

@@ -50,7 +50,7 @@ namespace VELVADOR
             manager.Target.position = (entry.SpawnPoint.position + lastNode) * 0.5f;
 
             Program.Run(5);
-            var car = ActiveCars(manager).Single();
+            var car = TrafficScene.ActiveCars(manager).Single();
             Assert.True(Vector3.Distance(car.transform.position, lastNode) <= 1);
 
             manager.Target.position = farAway;
@@ -74,10 +74,10 @@ namespace VELVADOR
 
         private static void AssertCarSpawnsDrivesAndIsPooled(TrafficManager manager, Vector3 spawn, Vector3 nextNode)
         {
-            Assert.Empty(ActiveCars(manager));
+            Assert.Empty(TrafficScene.ActiveCars(manager));
             manager.Target.position = spawn;
             EngineLoop.Step(Program.FrameTime);
-            var car = ActiveCars(manager).Single();
+            var car = TrafficScene.ActiveCars(manager).Single();
             Assert.Equal(spawn, car.transform.position);
 
             Program.Run(0.3f);
@@ -87,11 +87,6 @@ namespace VELVADOR
             EngineLoop.Step(Program.FrameTime);
             Assert.False(car.gameObject.activeSelf);
             Assert.Same(car.gameObject, manager.objectPool.GetObjectForType("Car", true));
-        }
-
-        private static TrafficAgent[] ActiveCars(TrafficManager manager)
-        {
-            return manager.objectPool.GetComponentsInChildren<TrafficAgent>().Where(a => a.gameObject.activeSelf).ToArray();
         }
     }
 }
