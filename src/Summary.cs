@@ -93,7 +93,7 @@ namespace VELVADOR
         private IEnumerator StartTime()
         {
             yield return new WaitForSeconds(UpdateTime);
-            // The row shows 2000 - 53 and adds that difference to the total; the race time is only
+            // The row shows 2000 + 53 and adds that sum to the total; the race time is only
             // displayed.
             RaceTimeTextUpdate.SetParametersAndStart(53,2000,raceTime, true);
             StopCoroutine(StartTime());

@@ -6,8 +6,8 @@ using UnityEngine.UI;
 namespace VELVADOR
 {
 	/// <summary>
-	/// Race-time row; reveals "time: score - counter" in stages and then adds score minus counter
-	/// to the total.
+	/// Race-time row; reveals "time: score + counter" (or "-") in stages and then adds score plus
+	/// (or minus) counter to the total.
 	/// </summary>
 	public class TextUpdateRaceTime : MonoBehaviour
 	{
@@ -55,8 +55,8 @@ namespace VELVADOR
 	            yield return null;
             } 
 
-			// The sign is always subtracted here, even when add draws a plus.
-			tempScore = scoreToAdd - counter;
+			// Adds or subtracts the counter as the row's sign shows.
+			tempScore = add ? scoreToAdd + counter : scoreToAdd - counter;
 			TotalScoreUpdate.AddScore(tempScore);
 	    }
 

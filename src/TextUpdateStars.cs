@@ -82,7 +82,7 @@ namespace VELVADOR
 					ScoreText.text = DescriptionText + " " + counter + " + " + scoreToAdd + " / " + maxStars;
 					break;
 				case 3:
-					ScoreText.text = DescriptionText + " " + counter2 + " + " + scoreToAdd + " / " + maxStars;
+					ScoreText.text = DescriptionText + " " + counter2 + " / " + maxStars;
 					break;
 			}
 		}

@@ -28,8 +28,8 @@ namespace VELVADOR
             Assert.Equal("Race time 01.23: 2000 + 53", summary.RaceTimeTextUpdate.ScoreText.text);
             Assert.Equal("Used car 4 x 250", summary.UsedCarsTextUpdate.ScoreText.text);
             Assert.Equal("Pickups 12 x 50", summary.PickupsTextUpdate.ScoreText.text);
-            Assert.Equal("Stars 11 + 6 / 30", summary.StarsTextUpdate.ScoreText.text);
-            Assert.Equal("Total " + (2 * 1000 + (2000 - 53) + 4 * 250 + 12 * 50), summary.TotalScoreUpdate.ScoreText.text);
+            Assert.Equal("Stars 11 / 30", summary.StarsTextUpdate.ScoreText.text);
+            Assert.Equal("Total " + (2 * 1000 + (2000 + 53) + 4 * 250 + 12 * 50), summary.TotalScoreUpdate.ScoreText.text);
             Assert.Equal(5 + 2 * 3, summary.StarManager.Stars);
             Assert.True(summary.PlayButton.enabled);
         }
@@ -42,7 +42,7 @@ namespace VELVADOR
             Program.Run(100);
 
             Assert.Null(summary.AchievementsTextUpdate.ScoreText.text);
-            Assert.Equal("Total " + ((2000 - 53) + 4 * 250 + 12 * 50), summary.TotalScoreUpdate.ScoreText.text);
+            Assert.Equal("Total " + ((2000 + 53) + 4 * 250 + 12 * 50), summary.TotalScoreUpdate.ScoreText.text);
             Assert.Equal(5, summary.StarManager.Stars);
         }
 
