@@ -29,7 +29,7 @@ namespace VELVADOR
 	    private int maxStars;
 	    private int currentStars;
 
-		private int counter2;
+		private int newStarTotal;
 
 		private void Awake()
 		{
@@ -82,7 +82,7 @@ namespace VELVADOR
 					ScoreText.text = DescriptionText + " " + counter + " + " + scoreToAdd + " / " + maxStars;
 					break;
 				case 3:
-					ScoreText.text = DescriptionText + " " + counter2 + " / " + maxStars;
+					ScoreText.text = DescriptionText + " " + newStarTotal + " / " + maxStars;
 					break;
 			}
 		}
@@ -116,7 +116,7 @@ namespace VELVADOR
 			// the last stage.
 			scoreToAdd = c * score;
 
-		    counter2 = scoreToAdd + currentStars;
+		    newStarTotal = scoreToAdd + currentStars;
 	    }
 
 		public void StartAnimation()

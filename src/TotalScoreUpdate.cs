@@ -13,7 +13,7 @@ namespace VELVADOR
 		public Text ScoreText;
 
 		private int totalScore;
-		private int tempScore;
+		private int targetScore;
 
 		private void Awake()
 		{
@@ -51,17 +51,17 @@ namespace VELVADOR
 				tick = 50;
 			}
 
-			// Overlapping calls share tempScore, so each loop runs toward the combined target.
-			tempScore += score;
+			// Overlapping calls share targetScore, so each loop runs toward the combined target.
+			targetScore += score;
 
-			while (totalScore < tempScore)
+			while (totalScore < targetScore)
 			{
 				totalScore += tick;
 				yield return null;
 			}
 
 			// Snaps to the target because the tick can overshoot it.
-			totalScore = tempScore;
+			totalScore = targetScore;
 		}
 
 		private void UpdateText()
