@@ -18,7 +18,6 @@ namespace VELVADOR
 
 		private int counter;
 		private int scoreToAdd;
-		private int tempScore;
 
 		private int index;
 
@@ -56,8 +55,7 @@ namespace VELVADOR
             } 
 
 			// Example: 3 achievements at 1000 adds 3000.
-			tempScore = counter * scoreToAdd;
-			TotalScoreUpdate.AddScore(tempScore);
+			TotalScoreUpdate.AddScore(counter * scoreToAdd);
 	    }
 
 		private void Update()

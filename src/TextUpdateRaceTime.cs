@@ -19,7 +19,6 @@ namespace VELVADOR
 
 		private int counter;
 		private int scoreToAdd;
-		private int tempScore;
 		private int timer;
 
 		private int index;
@@ -56,8 +55,7 @@ namespace VELVADOR
             } 
 
 			// Adds or subtracts the counter as the row's sign shows.
-			tempScore = add ? scoreToAdd + counter : scoreToAdd - counter;
-			TotalScoreUpdate.AddScore(tempScore);
+			TotalScoreUpdate.AddScore(add ? scoreToAdd + counter : scoreToAdd - counter);
 	    }
 
 		private void Update()

@@ -18,7 +18,6 @@ namespace VELVADOR
 
 		private int counter;
 		private int scoreToAdd;
-		private int tempScore;
 
 		private int index;
 
@@ -59,7 +58,6 @@ namespace VELVADOR
             } 
 
 			// Unlike the other rows nothing is added to the total score.
-			tempScore = counter * scoreToAdd;
 	    }
 
 		private void Update()
