@@ -33,8 +33,8 @@ namespace VELVADOR
             public bool Spawned;
         }
 
-        public TrafficManager.TrafficEntry[] TrafficEntries;
-        public TrafficManager.SpawnEntry[] SpawnEntries;
+        public TrafficEntry[] TrafficEntries;
+        public SpawnEntry[] SpawnEntries;
         public ObjectPool objectPool;
         public bool DrawGizmos;
         public bool DelaySpawning;
@@ -137,7 +137,6 @@ namespace VELVADOR
             int counter = 0;
             float tick = 0;
 
-            bool b = false;
             int waypointsLength = waypoints.Length;
 
             // Reseeding from the generator itself draws from its current state.
@@ -149,9 +148,7 @@ namespace VELVADOR
                 SpawnEntry entry  = null;
                 
                 // Each waypoint gets a spawn point with even odds.
-                b = ChooseIfSpawn();
-
-                if (b)
+                if (ChooseIfSpawn())
                 {
                     SpawnEntries[counter] = new SpawnEntry();
                     entry = SpawnEntries[counter];
@@ -176,9 +173,7 @@ namespace VELVADOR
         private float RandomPos()
         {
             float f = 0;
-            bool b = UnityEngine.Random.Range(0, 2) > 0 ? true : false;
-
-            if (b)
+            if (UnityEngine.Random.Range(0, 2) > 0)
             {
                 f = (UnityEngine.Random.value*10);
             }
@@ -192,7 +187,7 @@ namespace VELVADOR
 
         private bool ChooseIfSpawn()
         {
-            return UnityEngine.Random.Range(0, 2) > 0 ? true :  false;
+            return UnityEngine.Random.Range(0, 2) > 0;
         }
 
         private void GetWaypoints()
@@ -237,20 +232,18 @@ namespace VELVADOR
             {
                 ObjectPool.ObjectPoolEntry objectPoolEntry = new ObjectPool.ObjectPoolEntry();
 
-                TrafficManager.TrafficEntry trafficEntry = TrafficEntries[i];
-
-                TrafficAgent te = null;
+                TrafficEntry trafficEntry = TrafficEntries[i];
 
                 objectPoolEntry.Prefab = trafficEntry.Prefab;
                 objectPoolEntry.Count = trafficEntry.Count;
 
                 // Settings go onto the prefab asset, so every pooled copy and later run share
                 // them.
-                te = objectPoolEntry.Prefab.GetComponent<TrafficAgent>();
+                var ta = objectPoolEntry.Prefab.GetComponent<TrafficAgent>();
 
-                te.DrawGizmos = DrawGizmos;
-                te.SetSpeeds(trafficEntry.Speed, trafficEntry.RotationSpeed);
-                te.SetPath(GeneralPath);
+                ta.DrawGizmos = DrawGizmos;
+                ta.SetSpeeds(trafficEntry.Speed, trafficEntry.RotationSpeed);
+                ta.SetPath(GeneralPath);
 
                 objectPool.Entries[i] = objectPoolEntry;
             }
@@ -268,9 +261,9 @@ namespace VELVADOR
                     obj.transform.position = se.SpawnPoint.position;
                     obj.transform.rotation = se.SpawnPoint.rotation;
 
-                    TrafficAgent aw = obj.GetComponent<TrafficAgent>();
-                    aw.SetManager(this);
-                    aw.SetPath(se.Path);
+                    TrafficAgent ta = obj.GetComponent<TrafficAgent>();
+                    ta.SetManager(this);
+                    ta.SetPath(se.Path);
                 }
             }
         }

@@ -43,8 +43,7 @@ namespace VELVADOR
 
             for (int i = 0; i < nodesCount; i++)
             {
-                GameObject temp = new GameObject("Node" + i);
-                Transform t = temp.transform;
+                Transform t = new GameObject("Node" + i).transform;
 
                 if (i == 0)
                 {
